@@ -152,7 +152,7 @@ namespace TorviMex.Racing{
 			return false;
 		}
 		/// <summary>
-		/// All three cases return Hard, so random difficulty always yields Hard.
+		/// Each difficulty comes with the same chance.
 		/// </summary>
 		private OpponentDifficulty GetDifficultyRandom()
 		{
@@ -163,10 +163,10 @@ namespace TorviMex.Racing{
 			switch (rand) 
 			{
 				case 0:
-					tmp = OpponentDifficulty.Hard;
+					tmp = OpponentDifficulty.Easy;
 					break;
 				case 1:
-					tmp = OpponentDifficulty.Hard;
+					tmp = OpponentDifficulty.Normal;
 					break;
 				case 2:
 					tmp = OpponentDifficulty.Hard;

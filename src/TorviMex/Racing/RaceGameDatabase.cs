@@ -107,9 +107,7 @@ namespace TorviMex.Racing
             }
 
             /// <summary>
-            /// Concatenates the category arrays in a fixed order, skipping null or empty ones;
-            /// gtCars is not included, so GT cars are never saved, loaded or recoloured through
-            /// this list.
+            /// Concatenates the category arrays in a fixed order, skipping null or empty ones.
             /// </summary>
             public CarConfig[] AllCars()
             {
@@ -129,6 +127,10 @@ namespace TorviMex.Racing
 
                 if (sportCars != null && sportCars.Length > 0)
                     foreach (CarConfig c in sportCars)
+                        allCars.Add(c);
+
+                if (gtCars != null && gtCars.Length > 0)
+                    foreach (CarConfig c in gtCars)
                         allCars.Add(c);
 
                 if (exoticCars != null && exoticCars.Length > 0)

@@ -112,13 +112,15 @@ namespace TorviMex.Racing
         }
 
         /// <summary>
-        /// Deletes only the bare name key, not the suffixed ones Save writes; levelProgress becomes
-        /// null afterwards.
+        /// Deletes the Stars, Time and Unlocked keys that Save writes; levelProgress becomes null
+        /// afterwards.
         /// </summary>
         public void Clear()
         {
             levelProgress = null;
-            PlayerPrefs.DeleteKey(ReturnUniqueName());
+            PlayerPrefs.DeleteKey(ReturnUniqueName() + "Stars");
+            PlayerPrefs.DeleteKey(ReturnUniqueName() + "Time");
+            PlayerPrefs.DeleteKey(ReturnUniqueName() + "Unlocked");
         }
 
         public void SetStars(int amountStars)
