@@ -22,6 +22,7 @@ namespace TorviMex.Racing
 
         public string LevelGroupName { get { return levelGroupName; } set { levelGroupName = value; } }
         public string SceneName { get { return sceneName; } set { sceneName = value; } }
+        public int CurrentLevel { get { return currentLevel; } set { currentLevel = value; } }
         public RaceLevelConfig[] Levels { get { return levels; } set { levels = value; } }
 
         /// <summary>

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace TorviMex.Core
+{
+    /// <summary>
+    /// Base of the game's config assets.
+    /// </summary>
+    public class Config : ScriptableObject
+    {
+    }
+}

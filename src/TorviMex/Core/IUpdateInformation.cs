@@ -1,0 +1,10 @@
+namespace TorviMex.Core
+{
+    /// <summary>
+    /// A view that redraws itself from its data.
+    /// </summary>
+    public interface IUpdateInformation
+    {
+        void UpdateInformation();
+    }
+}

@@ -1,0 +1,11 @@
+namespace TorviMex.Racing
+{
+    /// <summary>
+    /// The shape of a level's course.
+    /// </summary>
+    public enum CourseType
+    {
+        Circuit,
+        Sprint
+    }
+}
