@@ -57,8 +57,9 @@ namespace TorviMex.Tests
             Assert.False(sport.GetUnlocked());
 
             gtAgain.Clear();
-            Assert.Null(gtAgain.CarProgress);
             Assert.False(PlayerPrefs.HasKey("CometGT"));
+            gtAgain.Load();
+            Assert.False(gtAgain.GetUnlocked());
         }
 
         [Fact]

@@ -29,8 +29,6 @@ namespace TorviMex.Tests
             Assert.True(level.Unlocked);
 
             level.Clear();
-            Assert.Null(level.LevelProgress);
-            level.LevelProgress = new LevelProgress();
             level.Load();
             Assert.Equal(0, level.Stars);
             Assert.False(level.Unlocked);

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Threading.Tasks;
 using TorviMex.Racing;
 using UnityEngine;
 using Xunit;
@@ -32,6 +33,10 @@ namespace TorviMex.Tests
             Assert.All(rivals, r => Assert.Equal(1.2f, r.DifficultyFactor));
             Assert.All(rivals, r => Assert.Same(generator.OpponentsPrefabs[0], r.Prefab));
             Assert.All(rivals, r => Assert.Equal(generator.Colors[0], r.color));
+
+            Task<OpponentGenerator.OpponentInformation[]> unnamed = Task.Run(() => new OpponentGenerator().GenerateListOfOpponents(2, false, Difficulty.Easy));
+            Assert.True(unnamed.Wait(5000));
+            Assert.All(unnamed.Result, r => Assert.Equal(string.Empty, r.Name));
         }
 
         [Fact]

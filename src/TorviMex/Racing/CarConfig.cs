@@ -166,12 +166,11 @@ namespace TorviMex.Racing
         }
 
         /// <summary>
-        /// After this carProgress is null, so upgrade or unlock calls fail until progress is
-        /// assigned again.
+        /// Deletes the saved progress and starts carProgress afresh.
         /// </summary>
         public void Clear()
         {
-            carProgress = null;
+            carProgress = new CarProgress();
             PlayerPrefs.DeleteKey(ReturnUniqueName());
         }
 

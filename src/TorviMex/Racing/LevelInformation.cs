@@ -45,6 +45,8 @@ namespace TorviMex.Racing
         [ContextMenu("GetInfoAndUpdate")]
         public void GetInfoAndUpdate()
         {
+            if (Database == null)
+                Database = (RaceGameDatabase)Resources.Load("RaceGameDatabase");
             if (btnImage == null)
                 btnImage = GetComponent<Image>();
             if (btn == null)

@@ -52,7 +52,7 @@ namespace TorviMex.Racing{
 		
 		/// <summary>
 		/// Keeps drawing until it has count distinct names, throwing away repeats. The lists must
-		/// therefore hold at least count different names.
+		/// therefore hold at least count different names; with no lists set every name is empty.
 		/// </summary>
 		public string[] ListOfGeneratedNames(int count)
 		{
@@ -62,7 +62,7 @@ namespace TorviMex.Racing{
 			{
 				string tmp = GenerateName();
 
-				if(CheckForDuplicate(listOfNames,tmp))
+				if(tmp != string.Empty && CheckForDuplicate(listOfNames,tmp))
 					continue;
 				else
 				{

@@ -112,12 +112,12 @@ namespace TorviMex.Racing
         }
 
         /// <summary>
-        /// Deletes the Stars, Time and Unlocked keys that Save writes; levelProgress becomes null
-        /// afterwards.
+        /// Deletes the Stars, Time and Unlocked keys that Save writes and starts levelProgress
+        /// afresh.
         /// </summary>
         public void Clear()
         {
-            levelProgress = null;
+            levelProgress = new LevelProgress();
             PlayerPrefs.DeleteKey(ReturnUniqueName() + "Stars");
             PlayerPrefs.DeleteKey(ReturnUniqueName() + "Time");
             PlayerPrefs.DeleteKey(ReturnUniqueName() + "Unlocked");
