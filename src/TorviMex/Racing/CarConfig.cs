@@ -154,7 +154,7 @@ namespace TorviMex.Racing
 
             // Without a saved key the serialized default progress is kept as is.
             if (PlayerPrefs.HasKey(prefix))
-                carProgress = (CarProgress)PlayerPrefsSerializer.Load<CarProgress>(prefix);
+                carProgress = PlayerPrefsSerializer.Load<CarProgress>(prefix);
         }
 
         public void Save()
