@@ -93,12 +93,12 @@ namespace TorviMex.Racing
             // Locked levels are greyed to half brightness and made non-clickable.
             if (level.Unlocked)
             {
-                btnImage.color = new Color(1.0f, 1.0f, 1.0f);
+                btnImage.color = Color.white;
                 btn.interactable = true;
             }
             else
             {
-                btnImage.color = new Color(0.5f, 0.5f, 0.5f);
+                btnImage.color = Color.grey;
                 btn.interactable = false;
             }
         }
