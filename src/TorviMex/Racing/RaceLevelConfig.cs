@@ -87,9 +87,7 @@ namespace TorviMex.Racing
             // Load can only set Unlocked to true; a stored 0 never relocks the level.
             if (PlayerPrefs.HasKey(unlockedString))
             {
-                int temp = PlayerPrefs.GetInt(unlockedString, 0);
-
-                if (temp == 1)
+                if (PlayerPrefs.GetInt(unlockedString, 0) == 1)
                     levelProgress.Unlocked = true;
             }
         }
